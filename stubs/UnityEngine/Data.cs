@@ -19,7 +19,9 @@ namespace UnityEngine {
 		public static Object Load (string path) {
 			if (!loaded.TryGetValue (path, out GameObject prefab)) {
 				List<string> lines = Data.Section (File, path);
-				loaded[path] = prefab = lines == null ? null : Data.Build (lines, true).FirstOrDefault ();
+				// Recorded before its fields are set, so prefabs may refer to each other.
+				prefab = lines == null ? null : Data.Build (lines, true, root => loaded[path] = root).FirstOrDefault ();
+				loaded[path] = prefab;
 			}
 			return prefab;
 		}
@@ -64,7 +66,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Builds the objects of a prefab (asset: not in the scene, no Awake) or a scene; returns the roots.</summary>
-		internal static List<GameObject> Build (List<string> lines, bool asset) {
+		internal static List<GameObject> Build (List<string> lines, bool asset, Action<GameObject> built = null) {
 			var roots = new List<GameObject> ();
 			var all = new List<GameObject> ();
 			var stack = new List<GameObject> ();
@@ -100,6 +102,7 @@ namespace UnityEngine {
 						if (m.Groups[2].Success) fields.Add ((target, m.Groups[2].Value));
 					}
 				}
+				if (roots.Count > 0) built?.Invoke (roots[0]);
 				foreach (var (target, text) in fields)
 					foreach (var (field, value) in Pairs (text)) Set (target, field, value, all);
 				foreach (GameObject go in all)

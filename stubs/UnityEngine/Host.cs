@@ -92,13 +92,13 @@ namespace UnityEngine {
 			if (obj.IsDestroyed) return;
 			if (obj is GameObject go) {
 				if (go.IsAsset) return;
+				go.transform.parent?.children.Remove (go.transform);
 				foreach (GameObject g in Tree (go).Reverse ().ToList ()) {
 					foreach (MonoBehaviour b in Behaviours (g)) if (b.awoken) Messages.Send (b, "OnDestroy");
 					foreach (Component c in g.components) c.IsDestroyed = true;
 					g.IsDestroyed = true;
 					GameObject.All.Remove (g);
 				}
-				go.transform.parent?.children.Remove (go.transform);
 			} else if (obj is Component c && !(c is Transform) && !c.Owner.IsAsset) {
 				if (c is MonoBehaviour b && b.awoken) Messages.Send (b, "OnDestroy");
 				c.IsDestroyed = true;
