@@ -57,6 +57,12 @@ public class shopScript : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 800f, (float)Screen.height / 480f, 1f));
 		GUI.Label(new Rect(4f, 11f, 198f, 54f), this.battgold);
 		GUI.Label(new Rect(56f, 21f, 123f, 27f), string.Empty + Target.MoneyFomat(Score.score), this.fontStyle);
+		if (GUI.Button(new Rect(740f, 8f, 52f, 52f), string.Empty, this.HandStyle))
+		{
+			SoundsEffect.Instance.MakeClickSound();
+			shopScript.handbook = true;
+			UnityEngine.Object.Instantiate(Resources.Load("Handbook"));
+		}
 	}
 
 	public GUIStyle playStyle;
