@@ -78,7 +78,9 @@ namespace UnityEngine {
 			// Replaced, not changed in place: Instantiate copies fields, so a clone must not share it.
 			bools = new Dictionary<string, bool> (bools) { [name] = value };
 		}
-		public bool GetBool (string name) { return bools.TryGetValue (name, out bool v) && v; }
+		public bool GetBool (string name) { return bools.TryGetValue (name, out bool v) ? v : (on ?? "").Split (',').Contains (name); }
+		// The controller's bool parameters that start true, comma-separated, as prefab data sets them.
+		internal string on = "";
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layerIndex) { return new AnimatorStateInfo { name = state }; }
 

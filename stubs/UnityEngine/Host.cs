@@ -45,12 +45,16 @@ namespace UnityEngine {
 			Frame++;
 			Time.deltaTime = dt;
 			Time.time += dt;
-			foreach (GameObject go in GameObject.Live)
-				foreach (MonoBehaviour b in Behaviours (go))
-					if (b.awoken && !b.started && b.enabled && go.activeInHierarchy && !b.IsDestroyed) {
-						b.started = true;
-						Messages.Send (b, "Start");
-					}
+			// Objects made during a Start start too, before physics moves them.
+			for (bool any = true; any; ) {
+				any = false;
+				foreach (GameObject go in GameObject.Live)
+					foreach (MonoBehaviour b in Behaviours (go))
+						if (b.awoken && !b.started && b.enabled && go.activeInHierarchy && !b.IsDestroyed) {
+							b.started = any = true;
+							Messages.Send (b, "Start");
+						}
+			}
 			Physics2D.Step (dt);
 			Physics2D.DispatchMouse ();
 			SendAll ("Update", b => b.enabled && b.started);
