@@ -129,6 +129,8 @@ namespace UnityEngine {
 			Application.loadedLevelName = name;
 			List<GameObject> roots = Data.Build (lines, false);
 			foreach (GameObject root in roots) Wake (root);
+			// The load ends its frame: what the Awakes destroyed goes now and never starts.
+			DestroyPending ();
 			Application.isLoadingLevel = false;
 		}
 	}
