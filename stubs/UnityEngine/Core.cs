@@ -13,7 +13,6 @@ namespace UnityEngine {
 
 	public static class Debug {
 		public static void Log (object message) { Host.Write (message == null ? "Null" : message.ToString ()); }
-		public static void LogWarning (object message) { Host.Write ("Warning: " + message); }
 		public static void LogError (object message) { Host.Write ("Error: " + message); }
 		public static void LogException (Exception e) { Host.Write (e.GetType ().Name + ": " + e.Message + "\n" + e.StackTrace); }
 	}

@@ -1,6 +1,6 @@
 // Stand-in for the engine's Input: the mouse (one pointer) and keys, as the host feeds them.
 namespace UnityEngine {
-	public enum KeyCode { None, Escape, Space, Return, Mouse0 }
+	public enum KeyCode { None, Escape }
 
 	public static class Input {
 		/// <summary>Screen pixels, origin at the bottom left, as the engine gives them.</summary>
@@ -10,7 +10,6 @@ namespace UnityEngine {
 
 		public static bool GetMouseButtonDown (int button) { return button == 0 && MouseDownThisFrame; }
 		public static bool GetMouseButtonUp (int button) { return button == 0 && MouseUpThisFrame; }
-		public static bool GetMouseButton (int button) { return button == 0 && MouseHeld; }
 		/// <summary>Fire1 is the left mouse button, held.</summary>
 		public static bool GetButton (string buttonName) { return buttonName == "Fire1" && MouseHeld; }
 		public static bool GetKeyDown (KeyCode key) { return key != KeyCode.None && KeyThisFrame == key; }

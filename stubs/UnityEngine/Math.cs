@@ -85,17 +85,6 @@ namespace UnityEngine {
 		public static Quaternion Euler (Vector3 euler) { return Euler (euler.x, euler.y, euler.z); }
 		public static Quaternion Inverse (Quaternion q) { return new Quaternion (-q.x, -q.y, -q.z, q.w); }
 
-		public Vector3 eulerAngles {
-			get {
-				// z (roll) is all the scripts read back; x and y follow the same decomposition.
-				double sinx = 2 * (w * x - y * z);
-				float ex = (float)(Math.Asin (Math.Clamp (sinx, -1, 1)) * 180 / Math.PI);
-				float ey = (float)(Math.Atan2 (2 * (w * y + x * z), 1 - 2 * (x * x + y * y)) * 180 / Math.PI);
-				float ez = (float)(Math.Atan2 (2 * (w * z + x * y), 1 - 2 * (x * x + z * z)) * 180 / Math.PI);
-				return new Vector3 ((ex + 360) % 360, (ey + 360) % 360, (ez + 360) % 360);
-			}
-		}
-
 		public static Quaternion operator * (Quaternion a, Quaternion b) {
 			return new Quaternion (
 				a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
@@ -159,6 +148,5 @@ namespace UnityEngine {
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
 		/// <summary>The maximum is included.</summary>
 		public static float Range (float min, float max) { return min + rng.Next (0, 1 << 24) / (float)((1 << 24) - 1) * (max - min); }
-		public static float value { get { return (float)rng.NextDouble (); } }
 	}
 }

@@ -98,7 +98,6 @@ namespace UnityEngine {
 
 		public Component GetComponent (Type type) { Check (); return components.FirstOrDefault (c => type.IsInstanceOfType (c) && !c.IsDestroyed); }
 		public T GetComponent<T> () { return (T)(object)GetComponent (typeof (T)); }
-		public Component GetComponent (string type) { Check (); return components.FirstOrDefault (c => c.GetType ().Name == type && !c.IsDestroyed); }
 		public Component[] GetComponents (Type type) { Check (); return components.Where (c => type.IsInstanceOfType (c) && !c.IsDestroyed).ToArray (); }
 		public T[] GetComponents<T> () { return GetComponents (typeof (T)).Cast<T> ().ToArray (); }
 
@@ -128,7 +127,6 @@ namespace UnityEngine {
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (string type) { return gameObject.GetComponent (type); }
 		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
 		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
 		public void SendMessage (string methodName, object value) { gameObject.SendMessage (methodName, value); }
@@ -148,8 +146,6 @@ namespace UnityEngine {
 			co.Advance ();
 			return co;
 		}
-		public void StopAllCoroutines () { coroutines.Clear (); }
-		public static void print (object message) { Debug.Log (message); }
 	}
 
 	public class YieldInstruction { }
@@ -169,7 +165,6 @@ namespace UnityEngine {
 	}
 
 	[AttributeUsage (AttributeTargets.Field)] public class SerializeField : Attribute { }
-	[AttributeUsage (AttributeTargets.Field)] public class HideInInspector : Attribute { }
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute {
 		public RequireComponent (Type type) { }
 	}
