@@ -248,7 +248,7 @@ namespace UnityEngine {
 			for (Type t = from.GetType (); t != typeof (Component) && t != typeof (MonoBehaviour); t = t.BaseType) {
 				bool engine = t.Assembly == typeof (Component).Assembly;
 				foreach (FieldInfo f in t.GetFields (Own)) {
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
+					if (f.IsInitOnly) continue;
 					if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField> () == null) continue;
 					f.SetValue (to, Remap (f.GetValue (from), map));
 				}
