@@ -128,8 +128,6 @@ namespace UnityEngine {
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public T[] GetComponents<T> () { return gameObject.GetComponents<T> (); }
-		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
-		public void SendMessage (string methodName, object value) { gameObject.SendMessage (methodName, value); }
 	}
 
 	public class Behaviour : Component {
@@ -183,8 +181,6 @@ namespace UnityEngine {
 					.FirstOrDefault (m => m.Name == method && m.GetParameters ().Length <= 1);
 			return cache[(type, method)] = found;
 		}
-
-		internal static bool Has (Component c, string method) { return Find (c.GetType (), method) != null; }
 
 		internal static void Send (Component c, string method, object arg = null) {
 			MethodInfo m = Find (c.GetType (), method);
