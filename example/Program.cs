@@ -29,7 +29,7 @@ static class Program {
 				case "press": Host.MouseDown (N (w[1]), N (w[2])); Host.Step (); break;
 				case "release": Host.MouseUp (); Host.Step (); break;
 				case "move": Host.MouseMove (N (w[1]), N (w[2])); Host.Step (); break;
-				case "key": Host.Key (Enum.Parse<KeyCode> (w[1])); Host.Step (); break;
+				case "key": Host.Key (Enum.Parse<KeyCode> (w[1])); break;
 				case "pause": case "resume": Host.ApplicationPause (w[0] == "pause"); Host.Step (); break;
 				case "type": Type (w[1], string.Join (" ", w.Skip (2))); Host.Step (); break;
 				case "load": Host.LoadScene (w[1]); break;

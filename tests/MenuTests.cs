@@ -79,14 +79,11 @@ public class MenuTests {
 		Host.Step ();
 		Assert.Empty (Host.Drawn);
 		Host.Key (KeyCode.Escape);
-		Host.Step ();
 		Assert.Null (Play.Find ("QuestionExitGame(Clone)"));
 
 		Play.Scene ("Menu");
 		Host.Key (KeyCode.Escape);
-		Host.Step ();
 		Host.Key (KeyCode.Escape);
-		Host.Step ();
 		Assert.Single (Host.Objects, g => g.name == "QuestionExitGame(Clone)");
 		Assert.Null (Play.Find ("addCoinButton"));
 		Assert.Empty (Host.Drawn);

@@ -38,7 +38,7 @@ public class PauseAndPowerUpTests {
 		Host.Run (1);
 		Action[] pauses = {
 			() => Play.ClickButton ("PauseStyle"),
-			() => { Host.Key (KeyCode.Escape); Host.Step (); },
+			() => Host.Key (KeyCode.Escape),
 			() => { Host.ApplicationPause (true); Host.Step (); },
 		};
 		foreach (Action pause in pauses) {
@@ -63,7 +63,6 @@ public class PauseAndPowerUpTests {
 		Play.Scene ("Level");
 		Host.Run (1);
 		Host.Key (KeyCode.Escape);
-		Host.Step ();
 		Host.ApplicationPause (true);   // already paused: no second board
 		Host.Run (1);
 		Assert.Single (Host.Objects, g => g.name == "boadMenu(Clone)");

@@ -137,9 +137,7 @@ public class ShopTests {
 	public void EscapeOpensTheBackToMenuQuestionOnceAndTheShelfWaits () {
 		Shop (0, 1000);
 		Host.Key (KeyCode.Escape);
-		Host.Step ();
 		Host.Key (KeyCode.Escape);
-		Host.Step ();
 		Assert.Single (Host.Objects, g => g.name == "QuestionBackMenu(Clone)");
 		Assert.Null (Play.Drawn ("HandStyle"));
 		Play.ClickObject (OnShelf ("StoneItem"));

@@ -188,7 +188,11 @@ namespace UnityEngine {
 			MouseUp ();
 			Step ();
 		}
-		public static void Key (KeyCode key) { Input.KeyThisFrame = key; }
+		/// <summary>Presses a key for one frame.</summary>
+		public static void Key (KeyCode key) {
+			Input.KeyThisFrame = key;
+			Step ();
+		}
 		public static void ApplicationPause (bool paused) {
 			foreach (GameObject go in GameObject.Live)
 				foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour> ().ToList ())
