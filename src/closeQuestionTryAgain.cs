@@ -59,13 +59,15 @@ public class closeQuestionTryAgain : MonoBehaviour {
 
 
 	/// <summary>
-	/// Clears the question flag and removes the whole popup, which is this button's parent.
+	/// Clears the flags of the panel it closes and removes the whole popup, which is this button's parent.
 	/// </summary>
 	void OnMouseDown() {
 
 
 
 		TimeScript.questionGoMenu = false;
+		MenuController.exitGame = false;
+		MenuController.setting = false;
 
 
 

@@ -84,6 +84,7 @@ public class closeTryAgain : MonoBehaviour {
 
 
 		TimeScript.questionTryAgain = false;
+		MenuController.isCoin = false;
 
 
 

@@ -71,7 +71,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void OptionsOpensSettingAndEscapeOpensTheExitQuestionOnce () {
+	public void OptionsOpensSettingAndEscapeOpensTheExitQuestionOnceAndTheirClosesGiveTheMenuBack () {
 		Play.Scene ("Menu");
 		Play.ClickButton ("btOptionStyle");
 		Assert.Single (Host.Objects, g => g.name == "Setting(Clone)");
@@ -80,6 +80,10 @@ public class MenuTests {
 		Assert.Empty (Host.Drawn);
 		Host.Key (KeyCode.Escape);
 		Assert.Null (Play.Find ("QuestionExitGame(Clone)"));
+		Play.ClickObject (Play.Find ("close"));
+		Assert.Null (Play.Find ("Setting(Clone)"));
+		Host.Key (KeyCode.Escape);
+		Assert.Single (Host.Objects, g => g.name == "QuestionExitGame(Clone)");
 
 		Play.Scene ("Menu");
 		Host.Key (KeyCode.Escape);
@@ -89,6 +93,8 @@ public class MenuTests {
 		Assert.Empty (Host.Drawn);
 		Play.ClickObject (Play.Find ("close"));
 		Assert.Null (Play.Find ("QuestionExitGame(Clone)"));
+		Play.ClickButton ("btPlayStyle");
+		Assert.Equal ("Target", Host.Scene);
 	}
 
 	[Fact]
@@ -136,7 +142,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void CoinButtonPaysThreeAndPacksPayNothingOnTheDiamondsPanel () {
+	public void CoinButtonPaysThreeAndPacksPayNothingOnTheDiamondsPanelAndItsCloseGivesTheMenuBack () {
 		Play.Scene ("Menu");
 		Play.ClickObject (Play.Find ("addCoinButton"));
 		Assert.Equal (13, PlayerPrefs.GetInt ("Diamond"));
@@ -158,6 +164,9 @@ public class MenuTests {
 		Assert.Equal (3, MenuController.getKimCuong);
 		Play.ClickObject (Play.Find ("close"));
 		Assert.False (coin);
+		Assert.Equal ("3", Label ());
+		Play.ClickButton ("btPlayStyle");
+		Assert.Equal ("Target", Host.Scene);
 	}
 
 	[Fact]
@@ -209,7 +218,7 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void HelpAndInfoOpenOneAtATimeAndBlockTheSoundButtons () {
+	public void HelpAndInfoOpenOneAtATimeBlockTheSoundButtonsAndClose () {
 		Play.Scene ("Menu");
 		Play.ClickObject (Play.Find ("help"));
 		Play.ClickObject (Play.Find ("info"));
@@ -220,11 +229,18 @@ public class MenuTests {
 		Play.ClickObject (Play.Find ("music"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Sound"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Music"));
+		Play.ClickObject (Play.Find ("close"));
+		Assert.Null (Play.Find ("Help(Clone)"));
+		Play.ClickObject (Play.Find ("sound"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("Sound"));
 
 		Play.Scene ("Menu");
 		Play.ClickObject (Play.Find ("info"));
 		Play.ClickObject (Play.Find ("help"));
 		Assert.Single (Host.Objects, g => g.name == "Info(Clone)");
 		Assert.Null (Play.Find ("Help(Clone)"));
+		Play.ClickObject (Play.Find ("close"));
+		Play.ClickObject (Play.Find ("help"));
+		Assert.Single (Host.Objects, g => g.name == "Help(Clone)");
 	}
 }
