@@ -66,8 +66,8 @@ public class wagonController : MonoBehaviour {
 		{
 			// Taps are ignored while the hook is going down or coming back up.
 			if(Camera.main.ScreenToWorldPoint(Input.mousePosition).y >=1f && !isDragDown && !isDragUp) {
-				x=Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
-				isMove=true;
+				// MainCharater starts and ends the walk (isMove); the winch stops where the miner does.
+				x=Mathf.Clamp (Camera.main.ScreenToWorldPoint(Input.mousePosition).x, -1.88f, 2.1f);
 			}
 			else {
 				if(!isDragDown && !isDragUp && !isMove && !DelayDraged && ControllerApplication.delay <= 0) {
@@ -99,8 +99,6 @@ public class wagonController : MonoBehaviour {
 				if (Mathf.Abs (x - transform.position.x) > 0.1) {
 						Vector3 targetVector = (moveDirection * speed) + currentPosition;
 						transform.position = Vector3.Lerp (currentPosition, targetVector, Time.deltaTime);
-				} else {
-						isMove = false;
 				}
 		}
 

@@ -214,13 +214,17 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void HoldingTheTopBandWalksTheMinerAndTheWinchLettingGoStops () {
+	public void HoldingTheTopBandWalksTheMinerAndTheWinchTogetherToTheBoundAndLettingGoStandsHim () {
 		Level ();
 		Transform wagon = Play.Find ("wagon").transform;
-		Host.MouseDown (700, 50);
-		Host.Run (1);
-		Assert.InRange (wagon.position.x, 1.5f, 3f);
-		Assert.InRange (Play.Find ("manWalk(Clone)").transform.position.x, 1.5f, 2.2f);
+		Host.Click (700, 50);
+		Host.Run (0.5f);
+		Assert.Equal (0f, wagon.position.x);   // a tap walks nothing
+		Host.MouseDown (50, 50);
+		Host.Run (2);
+		float man = Play.Find ("manWalk(Clone)").transform.position.x;
+		Assert.InRange (man, -1.95f, -1.85f);
+		Assert.InRange (wagon.position.x - man, 0f, 0.15f);
 		Assert.False (wagonController.isDragDown);
 		Host.MouseUp ();
 		Host.Step ();
@@ -229,10 +233,10 @@ public class LevelTests {
 		Assert.Equal (at, wagon.position);
 		Assert.Null (Play.Find ("manWalk(Clone)"));
 		Assert.Equal ("man", Play.Find ("man(Clone)").tag);
-		Host.MouseDown (100, 50);
-		Host.Run (0.5f);
-		Assert.True (wagon.position.x < at.x - 0.5f);
-		Assert.True (Play.Find ("manWalk(Clone)").transform.position.x < at.x - 0.5f);
+		Host.MouseDown (700, 50);
+		Host.Run (1);
+		Assert.True (wagon.position.x > at.x + 0.5f);
+		Assert.True (Play.Find ("manWalk(Clone)").transform.position.x > at.x + 0.5f);
 	}
 
 	[Fact]
