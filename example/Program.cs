@@ -7,6 +7,7 @@ using UnityEngine;
 
 static class Program {
 	static string F (float v) { return v.ToString ("0.##", CultureInfo.InvariantCulture); }
+	static string P (Vector3 v) { return "(" + F (v.x) + " " + F (v.y) + ")"; }
 	static float N (string s) { return float.Parse (s, CultureInfo.InvariantCulture); }
 
 	static void Main (string[] args) {
@@ -59,8 +60,7 @@ static class Program {
 		foreach (var d in Host.Drawn)
 			Console.WriteLine ("  gui " + d.Kind + " (" + F (d.Rect.x) + " " + F (d.Rect.y) + " " + F (d.Rect.width) + " " + F (d.Rect.height) + ")" + (string.IsNullOrEmpty (d.Style) ? "" : " " + d.Style) + (string.IsNullOrEmpty (d.Text) ? "" : " \"" + d.Text + "\""));
 		foreach (GameObject g in Host.Objects) {
-			Vector3 v = g.transform.position;
-			string s = "  " + g.name + (g.tag == "Untagged" ? "" : " #" + g.tag) + " (" + F (v.x) + " " + F (v.y) + ") :";
+			string s = "  " + g.name + (g.tag == "Untagged" ? "" : " #" + g.tag) + " " + P (g.transform.position) + " :";
 			foreach (var c in g.components.Skip (1).GroupBy (c => c.GetType ().Name + (c is Behaviour b && !b.enabled ? "(off)" : "")))
 				s += " " + c.Key + (c.Count () > 1 ? "*" + c.Count () : "");
 			SpriteRenderer r = g.GetComponent<SpriteRenderer> ();
@@ -69,6 +69,8 @@ static class Program {
 			if (l != null) s += " text=\"" + l.text + "\"";
 			Animator a = g.GetComponent<Animator> ();
 			if (a != null) s += " state=" + a.state;
+			LineRenderer line = g.GetComponent<LineRenderer> ();
+			if (line != null) s += " line=" + P (line.positions[0]) + "-" + P (line.positions[^1]);
 			Console.WriteLine (s);
 		}
 		foreach (GameObject g in Host.Objects) {

@@ -103,6 +103,7 @@ public class BoomController : MonoBehaviour {
 					return ;
 				}
 				if (other.name.Equals (Hook.Instance.goldDraged.name)) {	
+						isClick = false;
 						Instantiate (Resources.Load ("prefabs/bum"), transform.position, Quaternion.identity);
 						wagonController.isDragDown = false ;
 						wagonController.isDragUp = true;

@@ -234,7 +234,7 @@ public class QuyBeo : MonoBehaviour
 	private void OnTriggerEnter2D(Collider2D other)
 	{
 		// The gold on the hook is ignored, so the monster only eats gold lying in the mine.
-		if (other.gameObject.Equals(Hook.Instance.goldDraged.gameObject))
+		if (other.gameObject.Equals(Hook.Instance.goldDraged))
 		{
 			return;
 		}

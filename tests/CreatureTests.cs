@@ -144,11 +144,8 @@ public class CreatureTests {
 	}
 
 	[Fact]
-	public void GoldEaterEatsLyingGoldInStages () {
+	public void GoldEaterEatsLyingGoldInStagesBeforeAnythingWasCaught () {
 		Start ("Monsters");
-		// QuyBeo compares what it meets with the hook's catch, so the hook catches something first.
-		Catch (Play.Find ("small-stone"));
-		Back ();
 		GameObject gold = Play.Find ("normal-gold");
 		QuyBeo beo = Play.Find ("QuyBeo").GetComponent<QuyBeo> ();
 		beo.transform.position = gold.transform.position + new Vector3 (0.3f, 0, 0);

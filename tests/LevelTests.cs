@@ -135,7 +135,7 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void EachKindPaysWithItsPraiseAThirdGoodCatchAddsTheComboAndAnEmptiedMinePaysTheBonusAndEndsTheLevel () {
+	public void EachKindPaysWithItsPraiseAThirdGoodCatchAddsTheComboAndAnEmptiedMineWithTheRocksGemPaysTheBonusAndEndsTheLevel () {
 		Level ();
 		Catch ("big-gold");
 		Assert.Equal (500, paid);
@@ -156,8 +156,14 @@ public class LevelTests {
 		Assert.True (paid >= 100 && paid <= 600 || seen.Contains ("SpinachItem(Clone)") || seen.Contains ("BoomItemActive(Clone)"), "bag " + paid);
 		Assert.False (TimeScript.paused);
 		Catch ("small-gold");
+		Assert.Equal (100, paid);
+		Catch ("break");   // the rock holds a diamond: the mine isn't empty yet
+		Assert.DoesNotContain ("bonus(Clone)", seen);
+		Assert.False (TimeScript.paused);
+		mine["gem"] = GameObject.FindGameObjectsWithTag ("diamond").Single (g => g.name.StartsWith ("gem"));
+		Catch ("gem");
 		Assert.Contains ("bonus(Clone)", seen);
-		Assert.InRange (paid - 100, 500, 1200);
+		Assert.InRange (paid - 800, 500, 1200);
 		Host.Run (0.2f);
 		Assert.True (TimeScript.paused);
 		Assert.Equal (0, TimeScript.Instance.getTime ());

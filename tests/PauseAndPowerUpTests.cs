@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -106,12 +107,14 @@ public class PauseAndPowerUpTests {
 		Play.ClickObject (bomb);   // nothing on the hook: no throw
 		Assert.False (BoomController.isNem);
 
-		ThrowAt (Play.Find ("big-gold"), 2.5f);
+		ThrowAt (Play.Find ("big-gold"), 3.5f);
 		RunUntil (() => Hook.Instance.goldDraged != null);
 		Play.ClickObject (bomb);
 		Assert.True (BoomController.isNem);
-		RunUntil (() => !wagonController.isDragUp);
+		int bums = 0;
+		RunUntil (() => { bums = Math.Max (bums, Host.Objects.Count (g => g.name == "bum(Clone)")); return !wagonController.isDragUp; });
 		Host.Step ();
+		Assert.Equal (1, bums);
 		Assert.True (bomb == null && Hook.Instance.goldDraged == null);
 		Assert.Equal (0, Score.scoreNew);
 		Assert.Equal (1, ItemManager.num);
