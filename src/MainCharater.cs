@@ -95,6 +95,7 @@ public class MainCharater : MonoBehaviour
                     // A touch exactly at the character's x leaves the idle sprite in place.
                     if (x == currentManPos.x)
                     {
+                        wagonController.isMove = false;
                         return;
                     }
                     Destroy(GameObject.FindGameObjectWithTag("man"));

@@ -226,6 +226,13 @@ public class LevelTests {
 		Host.Click (700, 50);
 		Host.Run (0.5f);
 		Assert.Equal (0f, wagon.position.x);   // a tap walks nothing
+		Host.MouseDown (400, 50);   // a hold exactly on the miner walks nothing and keeps the throw
+		Host.Run (0.5f);
+		Host.MouseUp ();
+		Host.Step ();
+		Assert.Equal (0f, wagon.position.x);
+		Assert.Null (Play.Find ("manWalk(Clone)"));
+		Assert.False (wagonController.isMove);
 		Host.MouseDown (50, 50);
 		Host.Run (2);
 		float man = Play.Find ("manWalk(Clone)").transform.position.x;
