@@ -111,7 +111,7 @@ public class DWController : MonoBehaviour
             }
             else
             {
-                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, moveDir, Time.deltaTime);
+                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, arcaneMissileBaseInstance.transform.position + moveDir, Time.deltaTime);
             }
         }
         // Delay only grows while the game is unpaused, because of the early return.

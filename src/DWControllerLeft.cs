@@ -103,7 +103,7 @@ public class DWControllerLeft : MonoBehaviour
             }
             else
             {
-                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, moveDir, Time.deltaTime);
+                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, arcaneMissileBaseInstance.transform.position + moveDir, Time.deltaTime);
             }
         }
         delay += Time.deltaTime;

@@ -220,6 +220,9 @@ public class CreatureTests {
 		Vector3 p = golds[0].transform.position;
 		// The gold orbits the orb; each piece taken angers the wizard and pays 100; with none left he falls.
 		Host.Run (1);
+		// His bolt, fired at (3.5 0.9 10), flies straight at the orb.
+		Vector3 fired = new Vector3 (3.5f, 0.9f, 10);
+		Assert.Equal (0, Vector3.Cross (Play.Find ("arcaneMissileBase(Clone)").transform.position - fired, orb - fired).magnitude, 3);
 		Assert.NotEqual (p, golds[0].transform.position);
 		Assert.Equal ((p - orb).magnitude, (golds[0].transform.position - orb).magnitude, 3);
 		Catch (golds[0]);
