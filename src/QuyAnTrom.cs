@@ -64,10 +64,10 @@ public class QuyAnTrom : MonoBehaviour
 		}
 		else
 		{
-			// Movement is local-left; the spawn rotation decides the world direction, and the exit
-			// test must match it.
+			// Movement is local-left; the spawn rotation decides the world direction and a theft
+			// turns it back, so the exit test follows both.
 			base.transform.Translate(Vector3.left * 0.4f * Time.deltaTime);
-			if (this.moveRight)
+			if (this.moveRight == this.isAnTrom)
 			{
 				if (base.transform.position.x <= -5f)
 				{

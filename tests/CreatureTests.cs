@@ -169,7 +169,7 @@ public class CreatureTests {
 	}
 
 	[Fact]
-	public void ThiefStealsAHundredAndTheArmedAngelShootsItBack () {
+	public void ThiefStealsAHundredAndTheArmedAngelShootsItBackOrItWalksOut () {
 		Start ("Monsters", 4);
 		Transform thief = Play.Find ("QuyAnTrom").transform;
 		// The caught heart flies to the angel and arms it; the thief waits while the pile holds under 100.
@@ -188,6 +188,14 @@ public class CreatureTests {
 		Assert.Equal (500, Score.scoreNew);
 		Host.Run (2.5f);
 		Assert.True (thief == null);
+		// A thief that meets no pile walks out at the far edge, and the next one comes.
+		Start ("Monsters", 4);
+		Object.Destroy (Play.Find ("goldDraged"));
+		Score.score = Score.scoreNew = 500;
+		thief = Play.Find ("QuyAnTrom").transform;
+		Host.Run (24);
+		Assert.True (thief == null);
+		Assert.NotNull (Play.Find ("QuyAnTrom"));
 	}
 
 	[Fact]
