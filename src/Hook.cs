@@ -93,13 +93,14 @@ public class Hook : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Called statically before Instance exists or after it has been destroyed; the null error is
-	/// swallowed so callers need no check.
+	/// Called statically before Instance exists or after it has been destroyed; the null or
+	/// destroyed-object error is swallowed so callers need no check.
 	/// </summary>
 	public static void setIsTrigger(bool ok){
 		try{
 			Hook.Instance.gameObject.GetComponent<Collider2D>().isTrigger = ok;
 		}catch(System.NullReferenceException){
+		}catch(MissingReferenceException){
 		}
 	}
 		

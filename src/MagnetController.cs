@@ -115,11 +115,11 @@ public class MagnetController : MonoBehaviour {
 			Hook.isQuyNC = false;
 			wagonController.Instance.setDelayQNC(-1f);
 			transform.Translate (direction * 4f * Time.deltaTime);
-			// The return ends on crossing the rest area, and a fresh magnet is spawned at y = 2.0
-			// whatever the level height.
+			// The return ends on crossing the rest area, and a fresh magnet is spawned at the level's
+			// rest height t.
 			if(transform.position.y >= 2 || transform.position.x >= 1.9f)
 			{
-				Instantiate(Resources.Load("items/MagnetItemActive"),new Vector3(1.7f,2.0f ,0),Quaternion.identity);
+				Instantiate(Resources.Load("items/MagnetItemActive"),t,Quaternion.identity);
 				Destroy(gameObject);
 			}
 		}
