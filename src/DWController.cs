@@ -102,7 +102,6 @@ public class DWController : MonoBehaviour
         }
         if(arcaneMissileBaseInstance != null)
         {
-            Vector3 moveDir = lightningBallBase.transform.position - arcaneMissileBaseInstance.transform.position;
             // The bolt travels leftwards. Once its x reaches or passes the orb, it stays pinned to
             // the orb.
             if (arcaneMissileBaseInstance.transform.position.x <= lightningBallBase.transform.position.x)
@@ -111,7 +110,7 @@ public class DWController : MonoBehaviour
             }
             else
             {
-                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, arcaneMissileBaseInstance.transform.position + moveDir, Time.deltaTime);
+                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, lightningBallBase.transform.position, Time.deltaTime);
             }
         }
         // Delay only grows while the game is unpaused, because of the early return.

@@ -94,7 +94,6 @@ public class DWControllerLeft : MonoBehaviour
         }
         if (arcaneMissileBaseInstance != null)
         {
-            Vector3 moveDir = lightningBallBase.transform.position - arcaneMissileBaseInstance.transform.position;
             // The bolt travels rightwards and is pinned to the orb once its x reaches or passes
             // it.
             if (arcaneMissileBaseInstance.transform.position.x >= lightningBallBase.transform.position.x)
@@ -103,7 +102,7 @@ public class DWControllerLeft : MonoBehaviour
             }
             else
             {
-                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, arcaneMissileBaseInstance.transform.position + moveDir, Time.deltaTime);
+                arcaneMissileBaseInstance.transform.position = Vector3.MoveTowards(arcaneMissileBaseInstance.transform.position, lightningBallBase.transform.position, Time.deltaTime);
             }
         }
         delay += Time.deltaTime;
