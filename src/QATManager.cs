@@ -24,7 +24,7 @@ public class QATManager : MonoBehaviour
 			this.isQuy = true;
 		}
 		this.quyantrom = (GameObject)Resources.Load("QuyAnTrom");
-		this.Instance();
+		this.Spawn();
 	}
 
 	private void Update()
@@ -40,12 +40,12 @@ public class QATManager : MonoBehaviour
 			{
 				return;
 			}
-			this.Instance();
+			this.Spawn();
 			this.delay = 0f;
 		}
 	}
 
-	private void Instance()
+	private void Spawn()
 	{
 		// Levels up to 30 spawn thieves at y = 1.45, later levels at y = 1.65.
 		if (Score.currentLevel <= 30)
@@ -60,15 +60,15 @@ public class QATManager : MonoBehaviour
 		{
 			// The left thief is turned 180 degrees about y, so its local leftward Translate
 			// carries it to the right.
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.quyantrom, new Vector3(-4.3f, this.y, 0f), Quaternion.Euler(new Vector3(0f, 180f, 0f)));
-			gameObject.name = "QuyAnTrom";
-			((QuyAnTrom)gameObject.GetComponent(typeof(QuyAnTrom))).moveRight = true;
+			GameObject leftThief = UnityEngine.Object.Instantiate<GameObject>(this.quyantrom, new Vector3(-4.3f, this.y, 0f), Quaternion.Euler(new Vector3(0f, 180f, 0f)));
+			leftThief.name = "QuyAnTrom";
+			leftThief.GetComponent<QuyAnTrom>().moveRight = true;
 		}
 		if (this.is2Quy)
 		{
-			GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(this.quyantrom, new Vector3(4.3f, this.y, 0f), Quaternion.Euler(new Vector3(0f, 0f, 0f)));
-			gameObject2.name = "QuyAnTrom";
-			((QuyAnTrom)gameObject2.GetComponent(typeof(QuyAnTrom))).moveRight = false;
+			GameObject rightThief = UnityEngine.Object.Instantiate<GameObject>(this.quyantrom, new Vector3(4.3f, this.y, 0f), Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+			rightThief.name = "QuyAnTrom";
+			rightThief.GetComponent<QuyAnTrom>().moveRight = false;
 		}
 	}
 

@@ -18,14 +18,12 @@ public class QuyAnTrom : MonoBehaviour
 		// The first thief ever seen shows a tip once per install and pauses the game.
 		if (!PlayerPrefs.HasKey("tipQuyAnTrom"))
 		{
-			this.tipQuyAnTrom = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("tipQuyAnTrom"), new Vector3(0f, 0f, 0f), Quaternion.identity)) as GameObject;
+			this.tipQuyAnTrom = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tipQuyAnTrom"), new Vector3(0f, 0f, 0f), Quaternion.identity);
 			PlayerPrefs.SetInt("tipQuyAnTrom", 1);
 			TimeScript.paused = true;
-			foreach (object obj in this.tipQuyAnTrom.gameObject.transform)
+			foreach (Transform child in this.tipQuyAnTrom.transform)
 			{
-				Transform transform = (Transform)obj;
-				_2dxFX_GoldenFX component = transform.gameObject.AddComponent<_2dxFX_GoldenFX>();
-				component.Golden = 4f;
+				child.gameObject.AddComponent<_2dxFX_GoldenFX>().Golden = 4f;
 			}
 		}
 		this.move = false;
@@ -95,7 +93,7 @@ public class QuyAnTrom : MonoBehaviour
 				{
 					this.isFire = true;
 					this.BulletStart = UnityEngine.Object.Instantiate<GameObject>(this.Bullet, this.thienthan.transform.position, Quaternion.identity);
-					((BulletQuyAnTrom)this.BulletStart.GetComponent(typeof(BulletQuyAnTrom))).quyantrom = base.gameObject;
+					this.BulletStart.GetComponent<BulletQuyAnTrom>().quyantrom = base.gameObject;
 					// The angel is turned to face the thief at the moment it fires.
 					if (this.thienthan.transform.position.x > base.transform.position.x)
 					{
@@ -129,9 +127,9 @@ public class QuyAnTrom : MonoBehaviour
 			Score.score -= 100;
 			Score.scoreNew -= 100;
 			this.isAnTrom = true;
-			GameObject gameObject = CreateMoney.createMoneySub(100, base.transform.position);
-			gameObject.AddComponent(typeof(EmotionalWordScript));
-			gameObject.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+			GameObject popup = CreateMoney.createMoneySub(100, base.transform.position);
+			popup.AddComponent(typeof(EmotionalWordScript));
+			popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 			// Stolen gold flips the thief so it carries the gold back toward the side it came
 			// from.
 			if (this.moveRight)
@@ -146,7 +144,7 @@ public class QuyAnTrom : MonoBehaviour
 		else if (other.name.Equals("iceFlash") && !this.down)
 		{
 			base.GetComponent<Animator>().Play("QuyBeoChet");
-			((Renderer)base.GetComponent<SpriteRenderer>()).sortingLayerName = "man";
+			base.GetComponent<SpriteRenderer>().sortingLayerName = "man";
 			UnityEngine.Object.Instantiate(Resources.Load("gold_an_trom"), base.transform.position, Quaternion.identity);
 			this.down = true;
 			this.isAnTrom = false;

@@ -60,7 +60,7 @@ public class QuyBeo : MonoBehaviour
 					this.timeEat += Time.deltaTime;
 					// With t = 2, small gold drops to 50 at 3 s and is gone at 5 s, also lowering
 					// ControllerApplication.numberObject.
-					if ((double)this.timeEat > 2.5 * (double)this.t)
+					if (this.timeEat > 2.5 * this.t)
 					{
 						this.moneySub = 0;
 						this.isEat = false;
@@ -71,13 +71,13 @@ public class QuyBeo : MonoBehaviour
 						UnityEngine.Object.Destroy(this.o);
 						ControllerApplication.numberObject--;
 					}
-					if ((double)this.timeEat > 1.5 * (double)this.t && this.moneySub < 50)
+					if (this.timeEat > 1.5 * this.t && this.moneySub < 50)
 					{
 						this.moneySub = 50;
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(50);
-						GameObject gameObject = CreateMoney.createMoneySub(50, this.o.transform.position);
-						gameObject.AddComponent(typeof(EmotionalWordScript));
-						gameObject.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o.GetComponent<StarForGold>().setMoney(50);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position);
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
 				}
 				else if (this.isNormalGold)
@@ -85,38 +85,38 @@ public class QuyBeo : MonoBehaviour
 					this.timeEat += Time.deltaTime;
 					// Normal gold: 200 at 2 s, 150 at 4 s, and at 6 s it becomes a new small-gold
 					// object worth 100, after which small-gold timing restarts from zero.
-					if ((double)this.timeEat > 3.0 * (double)this.t & this.moneySub < 150)
+					if (this.timeEat > 3.0 * this.t && this.moneySub < 150)
 					{
-						GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/small-gold"), this.o.transform.position, Quaternion.identity);
-						gameObject2.name = "small-gold";
-						gameObject2.tag = "small-gold";
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(100);
-						((StarForGold)gameObject2.GetComponent(typeof(StarForGold))).setMoney(100);
+						GameObject smallGold = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/small-gold"), this.o.transform.position, Quaternion.identity);
+						smallGold.name = "small-gold";
+						smallGold.tag = "small-gold";
+						this.o.GetComponent<StarForGold>().setMoney(100);
+						smallGold.GetComponent<StarForGold>().setMoney(100);
 						UnityEngine.Object.Destroy(this.o);
-						this.o = gameObject2;
-						GameObject gameObject3 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject3.AddComponent(typeof(EmotionalWordScript));
-						gameObject3.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o = smallGold;
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 						this.moneySub = 0;
 						this.timeEat = 0f;
 						this.isSmallGold = true;
 						this.isNormalGold = false;
 					}
-					else if ((double)this.timeEat > 2.0 * (double)this.t && this.moneySub < 100)
+					else if (this.timeEat > 2.0 * this.t && this.moneySub < 100)
 					{
 						this.moneySub = 100;
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(150);
-						GameObject gameObject4 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject4.AddComponent(typeof(EmotionalWordScript));
-						gameObject4.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o.GetComponent<StarForGold>().setMoney(150);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
-					else if ((double)this.timeEat > 1.0 * (double)this.t && this.moneySub < 50)
+					else if (this.timeEat > 1.0 * this.t && this.moneySub < 50)
 					{
 						this.moneySub = 50;
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(200);
-						GameObject gameObject5 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject5.AddComponent(typeof(EmotionalWordScript));
-						gameObject5.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o.GetComponent<StarForGold>().setMoney(200);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
 				}
 				else
@@ -124,56 +124,56 @@ public class QuyBeo : MonoBehaviour
 					this.timeEat += Time.deltaTime;
 					// Big gold: 450, 400, 350, 300 at 2, 4, 6, 8 s, and at 10 s it is swapped for
 					// a normal-gold object worth 250 that goes on to be eaten as normal gold.
-					if ((double)this.timeEat > 5.0 * (double)this.t)
+					if (this.timeEat > 5.0 * this.t)
 					{
-						GameObject gameObject6 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/normal-gold"), this.o.transform.position, Quaternion.identity);
-						gameObject6.name = "normal-gold";
-						gameObject6.tag = "normal-gold";
-						((StarForGold)gameObject6.GetComponent(typeof(StarForGold))).setMoney(250);
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(250);
+						GameObject normalGold = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/normal-gold"), this.o.transform.position, Quaternion.identity);
+						normalGold.name = "normal-gold";
+						normalGold.tag = "normal-gold";
+						normalGold.GetComponent<StarForGold>().setMoney(250);
+						this.o.GetComponent<StarForGold>().setMoney(250);
 						UnityEngine.Object.Destroy(this.o);
-						this.o = gameObject6;
+						this.o = normalGold;
 						this.moneySub = 0;
 						this.timeEat = 0f;
 						this.isNormalGold = true;
-						GameObject gameObject7 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject7.AddComponent(typeof(EmotionalWordScript));
-						gameObject7.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
-					else if ((double)this.timeEat > 4.0 * (double)this.t && this.moneySub < 200)
+					else if (this.timeEat > 4.0 * this.t && this.moneySub < 200)
 					{
 						this.moneySub = 200;
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(300);
-						GameObject gameObject8 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject8.AddComponent(typeof(EmotionalWordScript));
-						gameObject8.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o.GetComponent<StarForGold>().setMoney(300);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
 					// This check is a separate if, not an else: the 3t step can still run on the
 					// same frame as the 4t one, so the value ends lowest first only because
 					// moneySub thresholds gate each step.
-					if ((double)this.timeEat > 3.0 * (double)this.t && this.moneySub < 150)
+					if (this.timeEat > 3.0 * this.t && this.moneySub < 150)
 					{
 						this.moneySub = 150;
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(350);
-						GameObject gameObject9 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject9.AddComponent(typeof(EmotionalWordScript));
-						gameObject9.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o.GetComponent<StarForGold>().setMoney(350);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
-					else if ((double)this.timeEat > 2.0 * (double)this.t && this.moneySub < 100)
+					else if (this.timeEat > 2.0 * this.t && this.moneySub < 100)
 					{
 						this.moneySub = 100;
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(400);
-						GameObject gameObject10 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject10.AddComponent(typeof(EmotionalWordScript));
-						gameObject10.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o.GetComponent<StarForGold>().setMoney(400);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
-					else if ((double)this.timeEat > 1.0 * (double)this.t && this.moneySub < 50)
+					else if (this.timeEat > 1.0 * this.t && this.moneySub < 50)
 					{
 						this.moneySub = 50;
-						((StarForGold)this.o.GetComponent(typeof(StarForGold))).setMoney(450);
-						GameObject gameObject11 = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
-						gameObject11.AddComponent(typeof(EmotionalWordScript));
-						gameObject11.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
+						this.o.GetComponent<StarForGold>().setMoney(450);
+						GameObject popup = CreateMoney.createMoneySub(50, this.o.transform.position + new Vector3(0f, 0.5f, 0f));
+						popup.AddComponent(typeof(EmotionalWordScript));
+						popup.transform.localScale = new Vector3(0.5f, 0.5f, 0f);
 					}
 				}
 			}
@@ -222,10 +222,10 @@ public class QuyBeo : MonoBehaviour
 	{
 		if (base.gameObject != null)
 		{
-			Animator component = base.GetComponent<Animator>();
-			if (component != null)
+			Animator animator = base.GetComponent<Animator>();
+			if (animator != null)
 			{
-				component.SetBool("isEat", this.isEat);
+				animator.SetBool("isEat", this.isEat);
 				SoundsEffect.Instance.MakeQuyAnVangSound(false);
 			}
 		}

@@ -11,13 +11,11 @@ public class QuyNamCham : MonoBehaviour
 	{
 		if (!PlayerPrefs.HasKey("tipQuyNamCham"))
 		{
-			this.tipQuyNamCham = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("tipQuyNamCham"), base.transform.position - new Vector3(1f, -0.7f, 0f), Quaternion.identity)) as GameObject;
+			this.tipQuyNamCham = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("tipQuyNamCham"), base.transform.position - new Vector3(1f, -0.7f, 0f), Quaternion.identity);
 			PlayerPrefs.SetInt("tipQuyNamCham", 1);
-			foreach (object obj in this.tipQuyNamCham.gameObject.transform)
+			foreach (Transform child in this.tipQuyNamCham.transform)
 			{
-				Transform transform = (Transform)obj;
-				_2dxFX_GoldenFX component = transform.gameObject.AddComponent<_2dxFX_GoldenFX>();
-				component.Golden = 4f;
+				child.gameObject.AddComponent<_2dxFX_GoldenFX>().Golden = 4f;
 			}
 		}
 		this.move = true;
