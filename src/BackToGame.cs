@@ -19,7 +19,7 @@ public class BackToGame : MonoBehaviour {
 		if(TimeScript.Instance.getTime() <= 10)
 			SoundsEffect.Instance.MakeTimeUpSound(true);
 		
-		((MenuPauseScript)transform.parent.GetComponent (typeof(MenuPauseScript))).stop = false;
+		transform.parent.GetComponent<MenuPauseScript>().stop = false;
 		if (wagonController.Instance != null) {
 			wagonController.Instance.setAnimationMan(Hook.checkDrag); 
 				}

@@ -7,7 +7,7 @@ public class EmotionalWordScript : MonoBehaviour {
     private ArrayList Children;
     private bool destroy = false;
 	void Start () {
-        render = (SpriteRenderer) gameObject.GetComponent<SpriteRenderer>();
+        render = gameObject.GetComponent<SpriteRenderer>();
         // With no own SpriteRenderer, the children are faded instead. Each child must have one,
         // and the list is fixed at Start.
         if(render == null)
@@ -27,11 +27,11 @@ public class EmotionalWordScript : MonoBehaviour {
         transform.Translate(Vector3.up * 0.5f * Time.deltaTime);
         if (render == null)
         {
-            foreach (Object c in Children)
+            foreach (GameObject c in Children)
            {
-                ((GameObject)c).GetComponent<SpriteRenderer>().color = ((GameObject)c).GetComponent<SpriteRenderer>().color - new Color(0,0,0, Time.deltaTime);
+                c.GetComponent<SpriteRenderer>().color = c.GetComponent<SpriteRenderer>().color - new Color(0,0,0, Time.deltaTime);
                 // As soon as any child drops below zero alpha, the whole group is destroyed.
-                if (((GameObject)c).GetComponent<SpriteRenderer>().color.a < 0)
+                if (c.GetComponent<SpriteRenderer>().color.a < 0)
                 {
                     destroy = true;
                     break;

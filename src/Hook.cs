@@ -260,8 +260,8 @@ public class Hook : MonoBehaviour {
 	public void restartHook(){
 		if(this.goldDraged.name.Equals("angelItem")){
 			GameObject prefab = Instantiate (goldDraged, goldDraged.transform.position, Quaternion.identity) as GameObject;
-			((HeartAngel)prefab.GetComponent (typeof(HeartAngel))).isDrag = true;
-			((HeartAngel)prefab.GetComponent (typeof(HeartAngel))).thienthan = GameObject.Find("thienthan");
+			prefab.GetComponent<HeartAngel>().isDrag = true;
+			prefab.GetComponent<HeartAngel>().thienthan = GameObject.Find("thienthan");
 		}
 		Destroy (goldDraged);
 		setSprite(false);
@@ -311,7 +311,7 @@ public class Hook : MonoBehaviour {
 		// Bombs and the two wizards never become goldDraged; the hook is sent back up empty, so
 		// the return path in Update finds goldDraged null and does nothing.
 		if(coll.gameObject.name.Equals("boom") || coll.gameObject.name.Equals("bat_bom") ){
-			Instantiate ((GameObject)Resources.Load("prefabs/bum"),coll.transform.position,Quaternion.identity);
+			Instantiate (Resources.Load("prefabs/bum"),coll.transform.position,Quaternion.identity);
 			Destroy (coll.gameObject);
 			wagonController.isDragDown = false;
 			wagonController.isDragUp = true;
@@ -332,7 +332,7 @@ public class Hook : MonoBehaviour {
 			return;
 		}
 		if(coll.gameObject.name.Equals("quy_nam_cham")){
-			((QuyNamCham)coll.gameObject.GetComponent(typeof(QuyNamCham))).move = false;
+			coll.gameObject.GetComponent<QuyNamCham>().move = false;
 			SoundsEffect.Instance.MakeQNCSound(true);
 			coll.gameObject.GetComponent<Animator>().Play("QNC_Hut");
 			// The magnet creature is turned to face the hook; rotation.y is the quaternion
@@ -370,7 +370,7 @@ public class Hook : MonoBehaviour {
 				// copied across first.
 				goldDraged = Instantiate (goldTemp, this.transform.position, this.transform.rotation) as GameObject;
 				goldDraged.name = "big-gold";
-				((StarForGold)goldDraged.GetComponent (typeof(StarForGold))).setMoney (((StarForGold)goldTemp.GetComponent (typeof(StarForGold))).getMoney ());
+				goldDraged.GetComponent<StarForGold>().setMoney (goldTemp.GetComponent<StarForGold>().getMoney ());
 				Instantiate (effectGoldBig, this.transform.position, this.transform.rotation).transform.parent = goldDraged.transform;
 				goldDraged.transform.parent = this.transform;
 				// Each type has its own offset so that its sprite hangs under the claw tips.
@@ -383,7 +383,7 @@ public class Hook : MonoBehaviour {
 				state = 0;
 				goldDraged = Instantiate (goldTemp, this.transform.position, this.transform.rotation) as GameObject;
 				goldDraged.name = "normal-gold";
-				((StarForGold)goldDraged.GetComponent (typeof(StarForGold))).setMoney (((StarForGold)goldTemp.GetComponent (typeof(StarForGold))).getMoney ());
+				goldDraged.GetComponent<StarForGold>().setMoney (goldTemp.GetComponent<StarForGold>().getMoney ());
 				Instantiate (effectGoldNormal, this.transform.position, this.transform.rotation).transform.parent = goldDraged.transform;
 				goldDraged.transform.parent = this.transform;
 				goldDraged.transform.localPosition -= new Vector3 (0, 0.29f, 0);
@@ -394,7 +394,7 @@ public class Hook : MonoBehaviour {
 				ControllerApplication.numberObject--;
 				goldDraged = Instantiate (goldTemp, this.transform.position, this.transform.rotation) as GameObject;
 				goldDraged.name = "small-gold";
-				((StarForGold)goldDraged.GetComponent (typeof(StarForGold))).setMoney (((StarForGold)goldTemp.GetComponent (typeof(StarForGold))).getMoney ());
+				goldDraged.GetComponent<StarForGold>().setMoney (goldTemp.GetComponent<StarForGold>().getMoney ());
 				Instantiate (effectGoldSmall, this.transform.position, this.transform.rotation).transform.parent = goldDraged.transform;
 				goldDraged.transform.parent = this.transform;
 				goldDraged.transform.localPosition -= new Vector3 (0, 0.2f, 0);
@@ -406,13 +406,13 @@ public class Hook : MonoBehaviour {
 				// A small-gold_DW may carry a gold or a gold_left component, one for each wizard,
 				// and only that wizard's counter is decremented.
 				if(goldTemp.GetComponent(typeof(gold))!= null){
-					((gold)goldTemp.GetComponent(typeof(gold))).isDrag = true;
+					goldTemp.GetComponent<gold>().isDrag = true;
 					gold.count--;
 					SoundsEffect.Instance.MakeQuyXoayKeuSound();
 					DWController.Instance.GetComponent<Animator>().Play("DW_Angry");
 				}
 				if(goldTemp.GetComponent(typeof(gold_left))!= null){
-					((gold_left)goldTemp.GetComponent(typeof(gold_left))).isDrag = true;
+					goldTemp.GetComponent<gold_left>().isDrag = true;
 					gold_left.count--;
 					SoundsEffect.Instance.MakeQuyXoayKeuSound();
 					DWControllerLeft.Instance.GetComponent<Animator>().Play("DW_Angry_Left");
@@ -506,7 +506,7 @@ public class Hook : MonoBehaviour {
 				ControllerApplication.numberObject--;
 				state = 1;
 				if(goldTemp.GetComponent(typeof(gold))!= null){
-					((gold)goldTemp.GetComponent(typeof(gold))).isDrag = true;
+					goldTemp.GetComponent<gold>().isDrag = true;
 					gold.count--;
 					SoundsEffect.Instance.MakeQuyXoayKeuSound();
 					DWController.Instance.GetComponent<Animator>().Play("DW_Angry");
@@ -523,7 +523,7 @@ public class Hook : MonoBehaviour {
 				ControllerApplication.numberObject--;
 				state = 1;
 				if(goldTemp.GetComponent(typeof(gold))!= null){
-					((gold)goldTemp.GetComponent(typeof(gold))).isDrag = true;
+					goldTemp.GetComponent<gold>().isDrag = true;
 					gold.count--;
 					SoundsEffect.Instance.MakeQuyXoayKeuSound();
 					DWController.Instance.GetComponent<Animator>().Play("DW_Angry");
@@ -588,7 +588,7 @@ public class Hook : MonoBehaviour {
 			// kept.
 			if(!isQuyNC){
 				if(goldTemp.name.Equals("bat") || goldTemp.name.Equals("bat_diamond")){
-					bat = (BatController)goldDraged.GetComponent(typeof(BatController));
+					bat = goldDraged.GetComponent<BatController>();
 					if(bat != null){
 						bat.setAnimation(false);
 					}
@@ -616,25 +616,25 @@ public class Hook : MonoBehaviour {
 		// "diamond"; a tag not listed adds nothing and leaves moneyAdded at its previous value.
 		switch (goldDraged.gameObject.tag){
 		case "big-gold":
-			Score.scoreNew += ((StarForGold)goldDraged.GetComponent(typeof(StarForGold))).getMoney();
+			Score.scoreNew += goldDraged.GetComponent<StarForGold>().getMoney();
 			// clear() runs before the matching flag is set again, so exactly one type flag is left
 			// true when Update reads them.
 			clear ();
 			is500 = true;
-			moneyAdded = ((StarForGold)goldDraged.GetComponent(typeof(StarForGold))).getMoney();
+			moneyAdded = goldDraged.GetComponent<StarForGold>().getMoney();
 			checkDrag = 2;
 			break;
 		case "normal-gold":
-			Score.scoreNew += ((StarForGold)goldDraged.GetComponent(typeof(StarForGold))).getMoney();
+			Score.scoreNew += goldDraged.GetComponent<StarForGold>().getMoney();
 			clear ();
 			is250 = true;
-			moneyAdded = ((StarForGold)goldDraged.GetComponent(typeof(StarForGold))).getMoney();
+			moneyAdded = goldDraged.GetComponent<StarForGold>().getMoney();
 			break;
 		case "small-gold":
-			Score.scoreNew += ((StarForGold)goldDraged.GetComponent(typeof(StarForGold))).getMoney();
+			Score.scoreNew += goldDraged.GetComponent<StarForGold>().getMoney();
 			clear ();
 			countCombo = 0;
-			moneyAdded = ((StarForGold)goldDraged.GetComponent(typeof(StarForGold))).getMoney();
+			moneyAdded = goldDraged.GetComponent<StarForGold>().getMoney();
 			is100 = true;
 			break;
 		case "small-gold_DW":

@@ -17,7 +17,7 @@ public class Language : MonoBehaviour {
 	private khungLang khung;
 
 	void Start () {
-		khung = (khungLang)GameObject.Find("khung-setting").GetComponent (typeof(khungLang));
+		khung = GameObject.Find("khung-setting").GetComponent<khungLang> ();
 		render = GetComponent<SpriteRenderer> ();
 		if (language) {
 			render.sprite = NormalE;

@@ -111,7 +111,7 @@ public class MagnetController : MonoBehaviour {
 			transform.parent = null;
 			SoundsEffect.Instance.MakeQNCSound(false);
 			Hook.quync.GetComponent<Collider2D>().isTrigger = false;
-			((QuyNamCham)Hook.quync.GetComponent(typeof(QuyNamCham))).move = true;
+			Hook.quync.GetComponent<QuyNamCham>().move = true;
 			Hook.isQuyNC = false;
 			wagonController.Instance.setDelayQNC(-1f);
 			transform.Translate (direction * 4f * Time.deltaTime);

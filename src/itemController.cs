@@ -53,7 +53,7 @@ public class itemController : MonoBehaviour {
 				Score.scoreNew+= (PlayerPrefs.GetInt ("BoomItem") / 2);	
 				// Restore the shop copy at the position saved at purchase, since the shop copy
 				// destroyed itself when bought.
-				string[] pos = (PlayerPrefs.GetString ("BombItemPos") as string).Split(new char[]{';'});
+				string[] pos = PlayerPrefs.GetString ("BombItemPos").Split(new char[]{';'});
 				GameObject item = (GameObject)Instantiate(Resources.Load ("items/BoomItem"),new Vector3 (float.Parse(pos[0]),float.Parse(pos[1]),0), Quaternion.identity);
 				// The price tag is parented to the restored item so it moves and is destroyed with
 				// it.
@@ -143,7 +143,7 @@ public class itemController : MonoBehaviour {
 				
 				Score.score += (PlayerPrefs.GetInt ("SuperClawItem") / 2);
 				Score.scoreNew+= (PlayerPrefs.GetInt ("SuperClawItem") / 2);	
-				string[] pos = (PlayerPrefs.GetString ("SuperClawItemPos") as string).Split(new char[]{';'});
+				string[] pos = PlayerPrefs.GetString ("SuperClawItemPos").Split(new char[]{';'});
 				GameObject item = (GameObject)Instantiate(Resources.Load ("items/SuperClawItem"),new Vector3 (float.Parse(pos[0]),float.Parse(pos[1]),0), Quaternion.identity);
 				CreateMoney.create(PlayerPrefs.GetInt("SuperClawItem"),item.transform.position).transform.parent = item.transform;
 				
@@ -215,7 +215,7 @@ public class itemController : MonoBehaviour {
 				
 				Score.score += (PlayerPrefs.GetInt ("StoneItem") / 2);
 				Score.scoreNew+= (PlayerPrefs.GetInt ("StoneItem") / 2);	
-				string[] pos = (PlayerPrefs.GetString ("StoneItemPos") as string).Split(new char[]{';'});
+				string[] pos = PlayerPrefs.GetString ("StoneItemPos").Split(new char[]{';'});
 				GameObject item = (GameObject)Instantiate(Resources.Load ("items/StoneItem"),new Vector3 (float.Parse(pos[0]),float.Parse(pos[1]),0), Quaternion.identity);
 				CreateMoney.create(PlayerPrefs.GetInt("StoneItem"),item.transform.position).transform.parent = item.transform;
 				
@@ -285,7 +285,7 @@ public class itemController : MonoBehaviour {
 				
 				Score.score += (PlayerPrefs.GetInt ("CloverItem") / 2);
 				Score.scoreNew+= (PlayerPrefs.GetInt ("CloverItem") / 2);	
-				string[] pos = (PlayerPrefs.GetString ("CloverItemPos") as string).Split(new char[]{';'});
+				string[] pos = PlayerPrefs.GetString ("CloverItemPos").Split(new char[]{';'});
 				GameObject item = (GameObject)Instantiate(Resources.Load ("items/CloverItem"),new Vector3 (float.Parse(pos[0]),float.Parse(pos[1]),0), Quaternion.identity);
 				CreateMoney.create(PlayerPrefs.GetInt("CloverItem"),item.transform.position).transform.parent = item.transform;
 				
@@ -354,7 +354,7 @@ public class itemController : MonoBehaviour {
 				
 				Score.score += (PlayerPrefs.GetInt ("ClockItem") / 2);
 				Score.scoreNew+= (PlayerPrefs.GetInt ("ClockItem") / 2);	
-				string[] pos = (PlayerPrefs.GetString ("ClockItemPos") as string).Split(new char[]{';'});
+				string[] pos = PlayerPrefs.GetString ("ClockItemPos").Split(new char[]{';'});
 				GameObject item = (GameObject)Instantiate(Resources.Load ("items/ClockItem"),new Vector3 (float.Parse(pos[0]),float.Parse(pos[1]),0), Quaternion.identity);
 				CreateMoney.create(PlayerPrefs.GetInt("ClockItem"),item.transform.position).transform.parent = item.transform;
 				
@@ -422,7 +422,7 @@ public class itemController : MonoBehaviour {
 				
 				Score.score += (PlayerPrefs.GetInt ("DiamondItem") / 2);
 				Score.scoreNew+= (PlayerPrefs.GetInt ("DiamondItem") / 2);	
-				string[] pos = (PlayerPrefs.GetString ("DiamondItemPos") as string).Split(new char[]{';'});
+				string[] pos = PlayerPrefs.GetString ("DiamondItemPos").Split(new char[]{';'});
 				GameObject item = (GameObject)Instantiate(Resources.Load ("items/DiamondItem"),new Vector3 (float.Parse(pos[0]),float.Parse(pos[1]),0), Quaternion.identity);
 				CreateMoney.create(PlayerPrefs.GetInt("DiamondItem"),item.transform.position).transform.parent = item.transform;
 				
@@ -490,7 +490,7 @@ public class itemController : MonoBehaviour {
 				
 				Score.score += (PlayerPrefs.GetInt ("MagnetItem") / 2);
 				Score.scoreNew+= (PlayerPrefs.GetInt ("MagnetItem") / 2);	
-				string[] pos = (PlayerPrefs.GetString ("MagnetItemPos") as string).Split(new char[]{';'});
+				string[] pos = PlayerPrefs.GetString ("MagnetItemPos").Split(new char[]{';'});
 				GameObject item = (GameObject)Instantiate(Resources.Load ("items/MagnetItem"),new Vector3 (float.Parse(pos[0]),float.Parse(pos[1]),0), Quaternion.identity);
 				CreateMoney.create(PlayerPrefs.GetInt("MagnetItem"),item.transform.position).transform.parent = item.transform;
 				
@@ -557,7 +557,7 @@ public class itemController : MonoBehaviour {
 
                 Score.score += (PlayerPrefs.GetInt("SnowItem") / 2);
                 Score.scoreNew += (PlayerPrefs.GetInt("SnowItem") / 2);
-                string[] pos = (PlayerPrefs.GetString("SnowItemPos") as string).Split(new char[] { ';' });
+                string[] pos = PlayerPrefs.GetString("SnowItemPos").Split(new char[] { ';' });
                 GameObject item = (GameObject)Instantiate(Resources.Load("items/SnowItem"), new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), 0), Quaternion.identity);
                 CreateMoney.create(PlayerPrefs.GetInt("SnowItem"), item.transform.position).transform.parent = item.transform;
 
@@ -623,7 +623,7 @@ public class itemController : MonoBehaviour {
 
                 Score.score += (PlayerPrefs.GetInt("SpinachItem") / 2);
                 Score.scoreNew += (PlayerPrefs.GetInt("SpinachItem") / 2);
-                string[] pos = (PlayerPrefs.GetString("SpinachItemPos") as string).Split(new char[] { ';' });
+                string[] pos = PlayerPrefs.GetString("SpinachItemPos").Split(new char[] { ';' });
                 GameObject item = (GameObject)Instantiate(Resources.Load("items/SpinachItem"), new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), 0), Quaternion.identity);
                 CreateMoney.create(PlayerPrefs.GetInt("SpinachItem"), item.transform.position).transform.parent = item.transform;
 

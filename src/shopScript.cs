@@ -54,7 +54,7 @@ public class shopScript : MonoBehaviour
 		}
 		// The GUI is laid out for 800x480 and stretched to the real screen, so Rect values are in
 		// those units.
-		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3((float)Screen.width / 800f, (float)Screen.height / 480f, 1f));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 800f, Screen.height / 480f, 1f));
 		GUI.Label(new Rect(4f, 11f, 198f, 54f), this.battgold);
 		GUI.Label(new Rect(56f, 21f, 123f, 27f), string.Empty + Target.MoneyFomat(Score.score), this.fontStyle);
 		if (GUI.Button(new Rect(740f, 8f, 52f, 52f), string.Empty, this.HandStyle))

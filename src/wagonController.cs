@@ -107,7 +107,7 @@ public class wagonController : MonoBehaviour {
 				delayQNC -= Time.deltaTime;
 				if (delayQNC <= 0) {
 					// The devil lets go as when the magnet frees it, and the hook comes up empty.
-					((QuyNamCham)Hook.quync.GetComponent (typeof(QuyNamCham))).move = true;
+					Hook.quync.GetComponent<QuyNamCham>().move = true;
 					Hook.quync.GetComponent<Collider2D> ().isTrigger = false;
 					Hook.isQuyNC = false;
 					SoundsEffect.Instance.MakeQNCSound (false);
