@@ -129,7 +129,7 @@ public class BatController : MonoBehaviour {
 
 			// Translate works in local space, so after the 180-degree Y rotation, Vector3.left
 			// carries the bat toward +x.
-			transform.transform.Translate(Vector3.left * Time.deltaTime);
+			transform.Translate(Vector3.left * Time.deltaTime);
 
 
 

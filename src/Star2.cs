@@ -24,8 +24,7 @@ public class Star2: MonoBehaviour {
 			delay -= Time.deltaTime;
 		} else {
 			if (!zoom) {
-				float temp = Time.deltaTime;
-				transform.localScale -= new Vector3 (temp, temp, 0);
+				transform.localScale -= new Vector3 (Time.deltaTime, Time.deltaTime, 0);
 				if (transform.localScale.x <= 0) {
 					zoom = true;
 					// The integer overload of Random.Range excludes the top bound, so the pause is
@@ -33,8 +32,7 @@ public class Star2: MonoBehaviour {
 					delay = Random.Range (0, 2);
 				}
 			} else {
-				float temp2 = 5f * Time.deltaTime;
-				transform.localScale += new Vector3 (temp2, temp2, 0);
+				transform.localScale += new Vector3 (5f * Time.deltaTime, 5f * Time.deltaTime, 0);
 				if (transform.localScale.x >= 1) {
 					zoom = false;
 					delay = Random.Range (0, 2);

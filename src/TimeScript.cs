@@ -186,9 +186,7 @@ public class TimeScript : MonoBehaviour {
 
 		// Every (getAdsIAP / 30 + 2)th finished level shows a popup; for example, 60 gives every
 		// 4th level.
-		int temK = MenuController.getAdsIAP/30;
-		
-		if(AdsManager.Instance.NumberPlay % (temK + 2) == 0)
+		if(AdsManager.Instance.NumberPlay % (MenuController.getAdsIAP/30 + 2) == 0)
 		{
 			AdsManager.Instance.ShowPopupAds();
 		}
@@ -248,9 +246,9 @@ public class TimeScript : MonoBehaviour {
 						if (wagonController.Instance != null) {
 								wagonController.Instance.setAnimationMan(0);
 						}
-					GameObject temp = GameObject.Find("Dark_Wizard");
-					if(temp!=null)
-			GameObject.Find("Dark_Wizard").GetComponent<Animator>().enabled=false;		
+					GameObject mage = GameObject.Find("Dark_Wizard");
+					if(mage!=null)
+			mage.GetComponent<Animator>().enabled=false;		
 					Instantiate(Resources.Load("prefabs/boadMenu"),new Vector3(0,5f,0),Quaternion.identity);
 		}
 		

@@ -39,7 +39,7 @@ public class batMenuController : MonoBehaviour {
 
 
 
-		transform.transform.Translate(0.5f * Vector3.left * Time.deltaTime);
+		transform.Translate(0.5f * Vector3.left * Time.deltaTime);
 
 	
 

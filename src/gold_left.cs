@@ -14,7 +14,7 @@ public class gold_left : MonoBehaviour
         {
             point = GameObject.Find("lightningBallBaseLeft").transform.position;
         }
-        catch(System.NullReferenceException e)
+        catch(System.NullReferenceException)
         {
             point = GameObject.Find("lightningBallBase").transform.position;
         }

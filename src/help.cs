@@ -26,7 +26,7 @@ public class help : MonoBehaviour
 	void OnMouseDown(){
 		if(GameObject.Find("Help(Clone)")==null && GameObject.Find("Info(Clone)")==null)
 		{
-			GameObject k = Instantiate(Resources.Load("Help")) as GameObject;			
+			Instantiate(Resources.Load("Help"));			
 		}
 	}
 }

@@ -23,7 +23,7 @@ public class info : MonoBehaviour {
 		// two never stack.
 		if(GameObject.Find("Info(Clone)")==null && GameObject.Find("Help(Clone)")==null)
 		{
-			GameObject k = Instantiate(Resources.Load("Info")) as GameObject;
+			Instantiate(Resources.Load("Info"));
 		}
 		
 	}

@@ -16,15 +16,13 @@ public class Star : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (!zoom) {
-						float temp = Time.deltaTime;
-						transform.localScale -= new Vector3 (temp, temp, 0);
+						transform.localScale -= new Vector3 (Time.deltaTime, Time.deltaTime, 0);
 						if (transform.localScale.x <= 0) {
 								zoom = true;
 								Destroy (gameObject);	
 						}
 				} else {
-						float temp2 = 5f * Time.deltaTime;
-						transform.localScale += new Vector3 (temp2, temp2, 0);
+						transform.localScale += new Vector3 (5f * Time.deltaTime, 5f * Time.deltaTime, 0);
 						if (transform.localScale.x >= 1) {
 								zoom = false;
 						
