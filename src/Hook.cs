@@ -185,11 +185,9 @@ public class Hook : MonoBehaviour {
 					x = 1f;
 				}
 				createMon (moneyAdded);
-				// The bag's base roll is 100..600 and the clover factor is 1.5, so 800 is
-				// reachable only with clover and a roll of 533 (533 × 1.5 = 799.5, truncated to
-				// 799) or 534 (801 truncated to 801)? No exact value gives 800 except a roll of
-				// 533.33, so this branch depends on what moneyMysteryBag holds; without clover a
-				// roll never exceeds 600.
+				// The bag's base roll is 100..600 and the clover factor is 1.5, so no roll pays
+				// exactly 800: without clover a roll is at most 600, and with clover 533 pays 799
+				// (799.5 truncated) and 534 pays 801.
 				if((int)(x*moneyMysteryBag)==800){
 					Instantiate (perfect, wagonController.Instance.transform.position + new Vector3(0.8f,0f,0f),Quaternion.identity);
 					countCombo++;

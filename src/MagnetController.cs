@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// In-level magnet. A click while the thief is active flies it from the cart to the thief; on
-/// contact it drags the thief back and then respawns itself at the rest spot.
+/// In-level magnet. A click while the magnet devil holds the hook flies it from the cart to the
+/// devil; on contact it frees the hook and the devil, flies back and respawns itself at the rest
+/// spot.
 /// </summary>
 public class MagnetController : MonoBehaviour {
 	float delayMoveBack;
@@ -83,7 +84,7 @@ public class MagnetController : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		// Only the current thief object triggers the grab.
+		// Only the magnet devil holding the hook triggers the grab.
 		if (other.gameObject.Equals (Hook.quync)) {
 			wagonController.isDragDown = false;
 			wagonController.isDragUp = true;

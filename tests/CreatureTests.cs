@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 9: the mine's creatures and objects, played through the Level and Monsters scenes.</summary>
+/// <summary>The mine's creatures and objects, played through the Level and Monsters scenes.</summary>
 public class CreatureTests {
 	/// <summary>A scene at a level, with no power-ups, 1 money and the creatures' tips already seen.</summary>
 	static void Start (string scene, int level = 1) {

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2 (level target), 3 (play a level), 4 (walk the miner) and 19 (number helpers).</summary>
+/// <summary>The level target, playing a level, walking the miner and the number helpers.</summary>
 public class LevelTests {
 	static readonly string[] kinds = { "big-gold", "normal-gold", "small-gold", "big-stone", "small-stone", "mystery-bag", "bat_diamond", "break", "boom" };
 	static Dictionary<string, GameObject> mine;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 (main menu), 10 (settings), 12 (diamonds), 13 (leaderboard), 16 (menu life), 17 (help and info).</summary>
+/// <summary>The main menu, its settings, diamonds, leaderboard, menu life, and help and info.</summary>
 public class MenuTests {
 	/// <summary>The menu on these saved values (name, value pairs), its first frame run.</summary>
 	static void Menu (params object[] prefs) {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 (pause and resume), 8 (power-ups in a level) and 18 (first-time tips).</summary>
+/// <summary>Pause and resume, the power-ups in a level and the first-time tips.</summary>
 public class PauseAndPowerUpTests {
 	/// <summary>The statics these tests rest on; the old scene goes first, so its ItemManager's reset of the power-ups is behind us.</summary>
 	static void Fresh () {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 (the shop) and 7 (the handbook).</summary>
+/// <summary>The shop and the handbook.</summary>
 public class ShopTests {
 	/// <summary>The shop at this level and money, its shelf settled (the joint goes at 1.8 s).</summary>
 	static void Shop (int level, int money) {
