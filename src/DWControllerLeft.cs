@@ -30,7 +30,7 @@ public class DWControllerLeft : MonoBehaviour
         Instance = this;
     }
 
-    private float a = 0;
+    private float bobTime = 0;
     private bool up = true;
     private float delay = 7;
     // Update is called once per frame
@@ -64,8 +64,8 @@ public class DWControllerLeft : MonoBehaviour
         if (up)
         {
             transform.Translate(Vector3.up * 0.5f * Time.deltaTime);
-            a += Time.deltaTime;
-            if (a >= 1)
+            bobTime += Time.deltaTime;
+            if (bobTime >= 1)
             {
                 up = false;
             }
@@ -73,8 +73,8 @@ public class DWControllerLeft : MonoBehaviour
         else
         {
             transform.Translate(Vector3.down * 0.5f * Time.deltaTime);
-            a -= Time.deltaTime;
-            if (a <= 0)
+            bobTime -= Time.deltaTime;
+            if (bobTime <= 0)
             {
                 up = true;
             }

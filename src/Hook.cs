@@ -159,18 +159,18 @@ public class Hook : MonoBehaviour {
 				// indexBag 6 and 5 come from addScore's bag roll; these bags pay no money, and the
 				// item they spawn is handed a mysteryItem component instead.
 				if(indexBag==6){
-					GameObject prefab = Instantiate (Resources.Load("items/BoomItemActive"), transform.position, Quaternion.identity) as GameObject;
-					prefab.gameObject.GetComponent<Collider2D>().isTrigger = true;
-					prefab.AddComponent (typeof(mysteryItem));
+					GameObject item = Instantiate (Resources.Load("items/BoomItemActive"), transform.position, Quaternion.identity) as GameObject;
+					item.GetComponent<Collider2D>().isTrigger = true;
+					item.AddComponent (typeof(mysteryItem));
 					Destroy (goldDraged);
 					setSprite(false);
 					clear();
 					return;
 				}
 				if(indexBag==5){
-					GameObject prefab = Instantiate (Resources.Load("items/SpinachItem"), transform.position, Quaternion.identity) as GameObject;
-					prefab.gameObject.GetComponent<Collider2D>().isTrigger = true;
-					prefab.AddComponent (typeof(mysteryItem));
+					GameObject item = Instantiate (Resources.Load("items/SpinachItem"), transform.position, Quaternion.identity) as GameObject;
+					item.GetComponent<Collider2D>().isTrigger = true;
+					item.AddComponent (typeof(mysteryItem));
 					InstanceItem.isSpinach = true;
 					wagonController.Instance.animator.Play ("van_noi_cong");
 					Destroy (goldDraged);
@@ -257,9 +257,9 @@ public class Hook : MonoBehaviour {
 
 	public void restartHook(){
 		if(this.goldDraged.name.Equals("angelItem")){
-			GameObject prefab = Instantiate (goldDraged, goldDraged.transform.position, Quaternion.identity) as GameObject;
-			prefab.GetComponent<HeartAngel>().isDrag = true;
-			prefab.GetComponent<HeartAngel>().thienthan = GameObject.Find("thienthan");
+			GameObject angelItem = Instantiate (goldDraged, goldDraged.transform.position, Quaternion.identity) as GameObject;
+			angelItem.GetComponent<HeartAngel>().isDrag = true;
+			angelItem.GetComponent<HeartAngel>().thienthan = GameObject.Find("thienthan");
 		}
 		Destroy (goldDraged);
 		setSprite(false);

@@ -11,7 +11,7 @@ public class InstanceItem : MonoBehaviour
     /// These are shelf slots 0-5. The array is static, so it is replaced whenever another shelf
     /// awakes.
     /// </summary>
-    public static GameObject[] temp;
+    public static GameObject[] slots;
     public static bool isStone;
     public static bool isClover;
     public static bool isBoom;
@@ -22,7 +22,7 @@ public class InstanceItem : MonoBehaviour
     public static bool isSnow;
     public static bool isSuperClawItem;
     private bool[] itemShow;
-    private ArrayList t;
+    private ArrayList pool;
     public static int currentNumberItem;
     private float delay;
     Vector3[] pos = new Vector3[6];
@@ -32,7 +32,7 @@ public class InstanceItem : MonoBehaviour
         // The power-up flags are static and survive a scene load, so they are cleared before a new
         // shop opens.
         resetItem();
-        t = new ArrayList();
+        pool = new ArrayList();
         itemShow = new bool[9];
         int i;
         // i is how many kinds the level unlocks, drawn from the pool 0..i-1. currentNumberItem is
@@ -86,11 +86,11 @@ public class InstanceItem : MonoBehaviour
         }
         for (int j = 0; j < i; j++)
         {
-            t.Add(j);
+            pool.Add(j);
         }
-        if (currentNumberItem > t.Count)
+        if (currentNumberItem > pool.Count)
         {
-            for (int j = 0; j < t.Count; j++)
+            for (int j = 0; j < pool.Count; j++)
             {
                 itemShow[j] = true;
             }
@@ -100,15 +100,15 @@ public class InstanceItem : MonoBehaviour
             // Drawing without replacement means no kind is offered twice.
             for (int j = 0; j < currentNumberItem; j++)
             {
-                int a = Random.Range(0, t.Count);
+                int a = Random.Range(0, pool.Count);
                 // The ArrayList holds boxed ints, and the string round-trip turns the entry back
                 // into the kind index.
-                itemShow[int.Parse("" + t[a])] = true;
-                t.RemoveAt(a);
+                itemShow[int.Parse("" + pool[a])] = true;
+                pool.RemoveAt(a);
             }
         }
         // The two rows sit 0.45 and 2 units below this object, with columns at x-1, x and x+1.
-        temp = new GameObject[6];
+        slots = new GameObject[6];
         pos[0] = transform.position - new Vector3(1f, 0.45f, 0);
         pos[1] = transform.position - new Vector3(0f, 0.45f, 0);
         pos[2] = transform.position - new Vector3(-1f, 0.45f, 0);
@@ -121,15 +121,15 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/StoneItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/StoneItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomStone = new int[10] { 10, 15, 20, 30, 35, 40, 50, 55, 60, 70 };
                     // The price is stored under the prefab's name, overwriting the previous shop's
                     // value. It is then read back to build the price tag, which is parented to the
                     // item.
                     PlayerPrefs.SetInt("StoneItem", randomStone[Random.Range(0, randomStone.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("StoneItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("StoneItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -138,12 +138,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/CloverItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/CloverItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomClover = new int[9] { 85, 100, 130, 160, 150, 220, 210, 280, 300 };
                     PlayerPrefs.SetInt("CloverItem", randomClover[Random.Range(0, randomClover.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("CloverItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("CloverItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -152,12 +152,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/BoomItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/BoomItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomBoom = new int[11] { 20, 30, 45, 50, 60, 66, 72, 86, 95, 120, 150 };
                     PlayerPrefs.SetInt("BoomItem", randomBoom[Random.Range(0, randomBoom.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("BoomItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("BoomItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -166,12 +166,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/ClockItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/ClockItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomClock = new int[8] { 220, 340, 510, 690, 890, 980, 1100, 1300 };
                     PlayerPrefs.SetInt("ClockItem", randomClock[Random.Range(0, randomClock.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("ClockItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("ClockItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -180,12 +180,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/SpinachItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/SpinachItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomSpinach = new int[7] { 410, 540, 650, 860, 990, 1100, 1204 };
                     PlayerPrefs.SetInt("SpinachItem", randomSpinach[Random.Range(0, randomSpinach.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("SpinachItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("SpinachItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -194,12 +194,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/MagnetItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/MagnetItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomMagnet = new int[8] { 75, 100, 150, 230, 250, 285, 310, 350 };
                     PlayerPrefs.SetInt("MagnetItem", randomMagnet[Random.Range(0, randomMagnet.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("MagnetItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("MagnetItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -208,12 +208,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/DiamondItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/DiamondItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomDiamond = new int[8] { 120, 290, 395, 420, 450, 480, 510, 600 };
                     PlayerPrefs.SetInt("DiamondItem", randomDiamond[Random.Range(0, randomDiamond.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("DiamondItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("DiamondItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -222,12 +222,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/SnowItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/SnowItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomSnow = new int[11] { 290, 395, 420, 480, 450, 510, 550, 650, 790, 885, 990 };
                     PlayerPrefs.SetInt("SnowItem", randomSnow[Random.Range(0, randomSnow.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("SnowItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("SnowItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -236,12 +236,12 @@ public class InstanceItem : MonoBehaviour
         {
             for (int j = 0; j < 6; j++)
             {
-                if (temp[j] == null)
+                if (slots[j] == null)
                 {
-                    temp[j] = Instantiate(Resources.Load("items/SuperClawItem"), pos[j], Quaternion.identity) as GameObject;
+                    slots[j] = Instantiate(Resources.Load("items/SuperClawItem"), pos[j], Quaternion.identity) as GameObject;
                     int[] randomSuperClaw = new int[9] { 290, 350, 480, 540, 675, 890, 990, 1020, 1120 };
                     PlayerPrefs.SetInt("SuperClawItem", randomSuperClaw[Random.Range(0, randomSuperClaw.Length)]);
-                    CreateMoney.create(PlayerPrefs.GetInt("SuperClawItem"), temp[j].transform.position).transform.parent = temp[j].transform;
+                    CreateMoney.create(PlayerPrefs.GetInt("SuperClawItem"), slots[j].transform.position).transform.parent = slots[j].transform;
                     break;
                 }
             }
@@ -275,7 +275,7 @@ public class InstanceItem : MonoBehaviour
     {
         if (set)
         {
-            foreach (GameObject g in temp)
+            foreach (GameObject g in slots)
             {
                 if (g == null)
                 {
@@ -286,7 +286,7 @@ public class InstanceItem : MonoBehaviour
         }
         else
         {
-            foreach (GameObject g in temp)
+            foreach (GameObject g in slots)
             {
                 if (g == null)
                 {

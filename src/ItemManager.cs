@@ -6,7 +6,7 @@ using UnityEngine;
 public class ItemManager : MonoBehaviour {
 	public static	Vector3[]	posBomb;
 	public static	int			num;
-	Vector3 t;
+	Vector3 magnetPosition;
 	// Use this for initialization
 	void Awake ()
 	{
@@ -25,20 +25,20 @@ public class ItemManager : MonoBehaviour {
 				// Beyond level 60 the layout repeats on a 55-level cycle: level 61 maps to 6 (low
 				// position), level 101 maps to 46 (raised position, y = 2.14).
 				if(5 + (Score.currentLevel - 60) % 55 <= 45)
-					t = new Vector3(1.7f,2.0f ,0);
+					magnetPosition = new Vector3(1.7f,2.0f ,0);
 				else
-					t = new Vector3(1.7f,2.14f,0);
+					magnetPosition = new Vector3(1.7f,2.14f,0);
 			}
 			else 
 			{
 				if(Score.currentLevel <= 45)
 				{
-					t = new Vector3(1.7f,2.0f ,0);
+					magnetPosition = new Vector3(1.7f,2.0f ,0);
 				}
 				else
-					t = new Vector3(1.7f,2.14f,0);
+					magnetPosition = new Vector3(1.7f,2.14f,0);
 			}
-			Instantiate(Resources.Load("items/MagnetItemActive"),t,Quaternion.identity);
+			Instantiate(Resources.Load("items/MagnetItemActive"),magnetPosition,Quaternion.identity);
 		}
 		
 	}

@@ -15,25 +15,25 @@ public class MagnetController : MonoBehaviour {
 	bool moveBack;
 	bool start;
 	float delay;
-	Vector3 t;
+	Vector3 restPosition;
 	// Use this for initialization
 	void Start () {
 		// Rest height follows the same level cycle as ItemManager, so it matches where the magnet
 		// was spawned.
 		if(Score.currentLevel > 60){
 			if(5 + (Score.currentLevel - 60) % 55 <= 45)
-				t = new Vector3(1.7f,2.0f ,0);
+				restPosition = new Vector3(1.7f,2.0f ,0);
 			else
-				t = new Vector3(1.7f,2.14f,0);
+				restPosition = new Vector3(1.7f,2.14f,0);
 		}
 		else 
 		{
 			if(Score.currentLevel <= 45)
 			{
-				t = new Vector3(1.7f,2.0f ,0);
+				restPosition = new Vector3(1.7f,2.0f ,0);
 			}
 			else
-				t = new Vector3(1.7f,2.14f,0);
+				restPosition = new Vector3(1.7f,2.14f,0);
 		}
 		isNem = false;
 		moveBack = false;
@@ -117,10 +117,10 @@ public class MagnetController : MonoBehaviour {
 			wagonController.Instance.setDelayQNC(-1f);
 			transform.Translate (direction * 4f * Time.deltaTime);
 			// The return ends on crossing the rest area, and a fresh magnet is spawned at the level's
-			// rest height t.
+			// restPosition.
 			if(transform.position.y >= 2 || transform.position.x >= 1.9f)
 			{
-				Instantiate(Resources.Load("items/MagnetItemActive"),t,Quaternion.identity);
+				Instantiate(Resources.Load("items/MagnetItemActive"),restPosition,Quaternion.identity);
 				Destroy(gameObject);
 			}
 		}

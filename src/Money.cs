@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class Money : MonoBehaviour
 {
-    Vector3 a;
+    Vector3 direction;
     float delay;
     // Use this for initialization
     void Start()
     {
         // The flight direction toward (-4, 1.7) is fixed once at Start.
-        a = new Vector3(-4f, 1.7f, 0) - transform.position;
-        a.Normalize();
+        direction = new Vector3(-4f, 1.7f, 0) - transform.position;
+        direction.Normalize();
     }
 
     // Update is called once per frame
@@ -31,7 +31,7 @@ public class Money : MonoBehaviour
                 delay += Time.deltaTime;
                 return;
             }
-            gameObject.transform.Translate(a*15*Time.deltaTime);
+            gameObject.transform.Translate(direction*15*Time.deltaTime);
             // At x ≤ -3.9 the coin is treated as arriving, and the score is told to increase.
             if (transform.position.x <= -3.9f)
             {

@@ -198,15 +198,15 @@ public class QuyBeo : MonoBehaviour
 			}
 			if (this.delay <= 0f)
 			{
-				this.r = UnityEngine.Random.Range(-1.1f, 1.1f);
+				this.drift = UnityEngine.Random.Range(-1.1f, 1.1f);
 				this.delay = 1f;
 			}
 			// Bouncing the vertical drift keeps the monster between about y = -2 and 0.4.
 			if (base.transform.position.y > 0.4f || base.transform.position.y < -2f)
 			{
-				this.r *= -1f;
+				this.drift *= -1f;
 			}
-			base.transform.Translate(new Vector3(-1f, this.r, 0f) * 0.4f * Time.deltaTime);
+			base.transform.Translate(new Vector3(-1f, this.drift, 0f) * 0.4f * Time.deltaTime);
 			if (base.transform.position.x <= -4f)
 			{
 				base.transform.rotation = Quaternion.Euler(new Vector3(0f, 180f, 0f));
@@ -286,7 +286,7 @@ public class QuyBeo : MonoBehaviour
 
 	private float t = 2f;
 
-	private float r;
+	private float drift;
 
 	public bool isEat;
 

@@ -43,16 +43,16 @@ public class QuyNamCham : MonoBehaviour
 		}
 		if (this.delay <= 0f)
 		{
-			this.r = UnityEngine.Random.Range(-1.1f, 1.1f);
+			this.drift = UnityEngine.Random.Range(-1.1f, 1.1f);
 			this.delay = 1f;
 		}
 		if (base.transform.position.y > 0.4f || base.transform.position.y <= -1.5f)
 		{
-			this.r *= -1f;
+			this.drift *= -1f;
 		}
 		// Unlike the gold-eater this moves local-right, so the edge rotations are the reverse of
 		// QuyBeo's.
-		base.transform.Translate(new Vector3(1f, this.r, 0f) * 0.4f * Time.deltaTime);
+		base.transform.Translate(new Vector3(1f, this.drift, 0f) * 0.4f * Time.deltaTime);
 		if (base.transform.position.x <= -4f)
 		{
 			base.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
@@ -71,5 +71,5 @@ public class QuyNamCham : MonoBehaviour
 
 	private float delay2;
 
-	private float r;
+	private float drift;
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class Star2: MonoBehaviour {
 	
 	bool zoom;
-	float delay, t;
+	float delay, angle;
 	
 	// Use this for initialization
 	void Start () {
@@ -18,8 +18,8 @@ public class Star2: MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Turns 200 degrees per second, even while paused between pulses.
-		t += 200 * Time.deltaTime;
-		transform.rotation = Quaternion.Euler (new Vector3 (0, 0, t));
+		angle += 200 * Time.deltaTime;
+		transform.rotation = Quaternion.Euler (new Vector3 (0, 0, angle));
 		if (delay > 0) {
 			delay -= Time.deltaTime;
 		} else {

@@ -36,14 +36,14 @@ public class ThienThan : MonoBehaviour
 		}
 		if (this.delay <= 0f)
 		{
-			this.r = UnityEngine.Random.Range(-1.1f, 1.1f);
+			this.drift = UnityEngine.Random.Range(-1.1f, 1.1f);
 			this.delay = 1f;
 		}
 		if (base.transform.position.y > 2.2f || base.transform.position.y <= 1.97f)
 		{
-			this.r *= -1f;
+			this.drift *= -1f;
 		}
-		base.transform.Translate(new Vector3(1f, this.r, 0f) * -0.4f * Time.deltaTime);
+		base.transform.Translate(new Vector3(1f, this.drift, 0f) * -0.4f * Time.deltaTime);
 		if (base.transform.position.x <= -1.24f)
 		{
 			base.transform.rotation = Quaternion.Euler(new Vector3(0f, 180f, 0f));
@@ -70,7 +70,7 @@ public class ThienThan : MonoBehaviour
 
 	private float delay2;
 
-	private float r;
+	private float drift;
 
 	public static bool heart;
 }

@@ -5,7 +5,7 @@ public class fullslot : MonoBehaviour
 {
 
     SpriteRenderer ren;
-    float t;
+    float fadeSpeed;
     // Use this for initialization
     void Start()
     {
@@ -13,7 +13,7 @@ public class fullslot : MonoBehaviour
         // existing matgia clone and fades at 0.3/s, about 3.3 s.
         if (name.Equals("matgia(Clone)"))
         {
-            t = 0.1f;
+            fadeSpeed = 0.1f;
         }
         else
         {
@@ -21,7 +21,7 @@ public class fullslot : MonoBehaviour
             {
                 Destroy(GameObject.Find("matgia(Clone)"));
             }
-            t = 0.3f;
+            fadeSpeed = 0.3f;
         }
         ren = GetComponent<SpriteRenderer>();
 
@@ -30,7 +30,7 @@ public class fullslot : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        ren.color = ren.color - new Color(0, 0, 0, t * Time.deltaTime);
+        ren.color = ren.color - new Color(0, 0, 0, fadeSpeed * Time.deltaTime);
         if (ren.color.a <= 0)
         {
             Destroy(gameObject);

@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class tip : MonoBehaviour {
 	SpriteRenderer ren;
-	float t;
+	float fadeSpeed;
 	bool isTipAnTrom;
 	float delay=3f;
 	// Use this for initialization
 	void Start () {
 		ren = GetComponent<SpriteRenderer>();
 		// Alpha drops by 0.7 per second, so the fade takes about 1.4 seconds.
-		t = 0.7f;
+		fadeSpeed = 0.7f;
 		isTipAnTrom = true;
 	}
 	
@@ -29,7 +29,7 @@ public class tip : MonoBehaviour {
 				if (delay > 0) {
 						return;
 				}
-				ren.color -= new Color (0f, 0f, 0f, t * Time.deltaTime);
+				ren.color -= new Color (0f, 0f, 0f, fadeSpeed * Time.deltaTime);
 				// Resumes play only when the tip is gone; the tip is what lifts the pause.
 				if (ren.color.a <= 0f) {
 						Destroy (gameObject);

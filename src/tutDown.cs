@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class tutDown : MonoBehaviour {
 	public GameObject walking;
-	Vector3 a;
+	Vector3 direction;
 	int thangthu;
 	/// <summary>
 	/// Picks the ladder by starting height: above 1.33 is ladder 1, above -0.12 is ladder 2, above
-	/// -1.72 is ladder 3. Below that, a stays zero and the miner does not move.
+	/// -1.72 is ladder 3. Below that, direction stays zero and the miner does not move.
 	/// </summary>
 	void Awake () {
 		// Resets the walker's collision count, so each descent starts a fresh cycle.
@@ -14,21 +14,21 @@ public class tutDown : MonoBehaviour {
 		moveMinerMenu.dem=0;
 		if(transform.position.y >1.33f)
 		{
-			a = GameObject.Find ("chanthang1").transform.position - transform.position;
+			direction = GameObject.Find ("chanthang1").transform.position - transform.position;
 			thangthu =1;
 		}
 		else if (transform.position.y >-0.12f)
 		{
-			a = GameObject.Find ("chanthang2").transform.position - transform.position;
+			direction = GameObject.Find ("chanthang2").transform.position - transform.position;
 			thangthu =2;
 		}
 		else if (transform.position.y >-1.72f)
 		{
-			a = GameObject.Find ("chanthang3").transform.position - transform.position;
+			direction = GameObject.Find ("chanthang3").transform.position - transform.position;
 			thangthu =3;
 		}
 		// Normalizing gives a speed of 1 unit per second toward the ladder foot.
-		a.Normalize ();
+		direction.Normalize ();
 
 
 	}
@@ -39,7 +39,7 @@ public class tutDown : MonoBehaviour {
 		{
 			return;
 		}
-		transform.Translate (a  * Time.deltaTime);
+		transform.Translate (direction  * Time.deltaTime);
 
 		// On reaching each foot, the miner snaps to it and spawns a walker, facing 0 or 180
 		// degrees. That walker's last flag sets where the next climb happens.
