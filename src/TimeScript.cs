@@ -246,9 +246,9 @@ public class TimeScript : MonoBehaviour {
 						if (wagonController.Instance != null) {
 								wagonController.Instance.setAnimationMan(0);
 						}
-					GameObject mage = GameObject.Find("Dark_Wizard");
-					if(mage!=null)
-			mage.GetComponent<Animator>().enabled=false;		
+					GameObject wizard = GameObject.Find("Dark_Wizard");
+					if(wizard!=null)
+			wizard.GetComponent<Animator>().enabled=false;		
 					Instantiate(Resources.Load("prefabs/boadMenu"),new Vector3(0,5f,0),Quaternion.identity);
 		}
 		
