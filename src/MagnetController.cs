@@ -116,8 +116,7 @@ public class MagnetController : MonoBehaviour {
 			Hook.isQuyNC = false;
 			wagonController.Instance.setDelayQNC(-1f);
 			transform.Translate (direction * 4f * Time.deltaTime);
-			// The return ends on crossing the rest area, and a fresh magnet is spawned at the level's
-			// restPosition.
+			// The return ends on crossing the rest area, and a fresh magnet is spawned at restPosition.
 			if(transform.position.y >= 2 || transform.position.x >= 1.9f)
 			{
 				Instantiate(Resources.Load("items/MagnetItemActive"),restPosition,Quaternion.identity);
